@@ -246,7 +246,7 @@ namespace Middle_School_Mayhem
         /// </summary>
         protected override void Initialize()
         {
-            level.ReadFile("Content\\MSM_level_1.txt");
+            level.ReadFile("Content/MSM_level_1.txt");
             this.Window.Title = "Sketch Adventures";
             edgeCopy = level.Edge;
 
@@ -354,6 +354,14 @@ namespace Middle_School_Mayhem
                 catch (IOException e)
                 {
                     Console.WriteLine(e.Message);
+                }
+            }
+            //Hands the difficulty's speed on to every enemy
+            foreach (List<Enemy> enemyList in new List<Enemy>[] { batEnemiesCopy, tankEnemiesCopy, basketballEnemiesCopy, footballerEnemiesCopy, hazardEnemiesCopy })
+            {
+                foreach (Enemy enemy in enemyList)
+                {
+                    enemy.enemySpeed = enemySpeed;
                 }
             }
             #endregion
@@ -711,6 +719,7 @@ namespace Middle_School_Mayhem
                                 }
                                 int randoImages = rando.Next(0, 3);
                                 CollisionEffect newEffect = new CollisionEffect(railEffects[randoImages], impactPos);
+                                effectList.Add(newEffect);
                             }
                         }
 
@@ -744,6 +753,7 @@ namespace Middle_School_Mayhem
                                 }
                                 int randoImages = rando.Next(0, 3);
                                 CollisionEffect newEffect = new CollisionEffect(railEffects[randoImages], impactPos);
+                                effectList.Add(newEffect);
                             }
                         }
 
@@ -778,6 +788,7 @@ namespace Middle_School_Mayhem
                                 }
                                 int randoImages = rando.Next(0, 3);
                                 CollisionEffect newEffect = new CollisionEffect(railEffects[randoImages], impactPos);
+                                effectList.Add(newEffect);
                             }
                         }
 
@@ -817,6 +828,7 @@ namespace Middle_School_Mayhem
                                     }
                                     int randoImages = rando.Next(0, 3);
                                     CollisionEffect newEffect = new CollisionEffect(railEffects[randoImages], impactPos);
+                                    effectList.Add(newEffect);
                                 }
                             }
                         }
@@ -1523,8 +1535,8 @@ namespace Middle_School_Mayhem
                         aoe.CoolDownTimer = 0;
                         gymBossCopy[0].IsBossHealthIntialized = false;
                     }
-                    // Quit clears the checkpoint before ResetLevel, so the next game restarts the
-                    // whole level rather than the boss fight.
+                    // Quit clears the checkpoint, and the boss delay that would set it again, before
+                    // ResetLevel, so the next game restarts the whole level rather than the boss fight.
                     if (gameOverState == GAME_OVER_STATE.NoHighlighted && singleKeyPress(Keys.Enter))
                     {
                         startGame = false;
@@ -1532,6 +1544,7 @@ namespace Middle_School_Mayhem
                         MediaPlayer.Stop();
                         songisplaying = false;
                         bossCheckPoint = false;
+                        gymBossCopy[0].BossDelay = 2.0f;
                         ResetLevel();
                         player.PlayerHealth = 12;
                         player.IsPlayerAlive = true;
@@ -1559,6 +1572,7 @@ namespace Middle_School_Mayhem
                         menu = true;
                         startGame = false;
                         bossCheckPoint = false;
+                        gymBossCopy[0].BossDelay = 2.0f;
                         ResetLevel();
                         player.PlayerHealth = 12;
                         PlayerTotalHealth = 12;
@@ -2302,6 +2316,7 @@ namespace Middle_School_Mayhem
                 gymBossCopy[i].BossHealth = 150;
                 gymBossCopy[i].bossOnRight = true;
                 gymBossCopy[i].BossGotHit = false;
+                gymBossCopy[i].BossDead = false;
             }
             if (!bossCheckPoint)
             {
