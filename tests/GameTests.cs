@@ -199,9 +199,10 @@ namespace Middle_School_Mayhem.Tests
                     yield return 1;
                 }
                 Xdo("mouseup 1");
-                Assert.True(bat.EnemyDead || bat.EnemyHealth < 3);
+                Assert.True(bat.EnemyHealth < 3);
+                // Hits show within 50 pixels of the bat
                 List<CollisionEffect> effects = game.Get<List<CollisionEffect>>("effectList");
-                Assert.NotEmpty(effects);
+                Assert.Contains(effects, effect => Math.Abs(effect.EffectPosition.X - 300) <= 50 && Math.Abs(effect.EffectPosition.Y - 395) <= 50);
                 Assert.All(effects, effect => Assert.Contains(effect.EffectImage, game.Get<Texture2D[]>("railEffects")));
 
                 // The icon counts the cooldown down a second at a time
