@@ -68,13 +68,13 @@ namespace Middle_School_Mayhem.Tests
                 start.RedirectStandardOutput = true;
                 start.RedirectStandardError = true;
                 Process own = Process.Start(start);
-                string errors = own.StandardError.ReadToEndAsync().Result;
+                System.Threading.Tasks.Task<string> errors = own.StandardError.ReadToEndAsync();
                 string output = own.StandardOutput.ReadToEnd();
                 own.WaitForExit();
                 Printed = output;
                 if (own.ExitCode != 0)
                 {
-                    throw new XunitException(test + " failed in its own process:\n" + errors + output);
+                    throw new XunitException(test + " failed in its own process:\n" + errors.Result + output);
                 }
                 return output.Contains("The script ran to its end");
             }
