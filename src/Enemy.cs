@@ -381,8 +381,8 @@ namespace Middle_School_Mayhem
                     enemyFacingLeft = true;
                     enemyPosition.X -= enemySpeed;
 
-                    // The turn checks use exact equality, so the start offset has to be a multiple
-                    // of enemySpeed (5). Otherwise the ball never turns.
+                    // The ball turns back once it has gone 400 right, one step past it at speeds that
+                    // do not divide 400, and the same number of steps brings it back to its start.
                     if (enemyStartPos.X - enemyPosition.X == 0)
                     {
                         moveLeft = false;
@@ -395,7 +395,7 @@ namespace Middle_School_Mayhem
                     enemyFacingLeft = false;
                     enemyPosition.X += enemySpeed;
 
-                    if (enemyPosition.X - enemyStartPos.X == 400)
+                    if (enemyPosition.X - enemyStartPos.X >= 400)
                     {
                         moveLeft = true;
                         moveRight = false;
@@ -591,9 +591,9 @@ namespace Middle_School_Mayhem
                 enemyPosition.Y += enemySpeed;
           
                 // The bat's vertical patrol runs from its start Y down to 100 below it, and the
-                // horizontal patrol runs 300 to the right. Both turns use exact equality, so the
-                // offsets must be multiples of enemySpeed.
-                if(enemyPosition.Y - enemyStartPos.Y == 100)
+                // horizontal patrol runs 300 to the right. The bat rises once it has gone 100 down,
+                // so it comes back up to its start Y in as many steps at any enemySpeed.
+                if(enemyPosition.Y - enemyStartPos.Y >= 100)
                 {
                     moveDown = false;
                     moveUp = true;

@@ -543,11 +543,11 @@ namespace Middle_School_Mayhem
             newState = Keyboard.GetState();
 
             #region Time for Item Switching and UI Cues
-            // While the bomb cools down, this counter runs 59 down to 0 and then wraps to 59. Draw
-            // lowers the on-screen seconds whenever it sees 0, so with the default fixed 60
+            // While the bomb cools down unpaused, this counter runs 59 down to 0 and then wraps to 59.
+            // Draw lowers the on-screen seconds when it sees 0 unpaused, so with the default fixed 60
             // updates per second, the timer shown drops by one every 60 frames. For example, from
             // 60 it takes 60 frames to reach 0, then 0 wraps through -1 to 59.
-            if (aoe.CoolDownTimer != 0)
+            if (aoe.CoolDownTimer != 0 && game_paused == false)
             {
                 aoeSecondElapse--;
                 if (aoeSecondElapse == -1)
@@ -563,7 +563,7 @@ namespace Middle_School_Mayhem
             }
 
             // This is the same per-second frame counter as the bomb's, driving railTimer in Draw.
-            if (rail.FireDelay != 0)
+            if (rail.FireDelay != 0 && game_paused == false)
             {
                 railSecondElapse--;
                 if (railSecondElapse == -1)
@@ -1798,13 +1798,13 @@ namespace Middle_School_Mayhem
                 spriteBatch.Draw(weaponsTitle, weaponsTitlePosition, Microsoft.Xna.Framework.Color.White);
 
                 spriteBatch.Draw(gunIcon, gunIconPosition, Color.White);
-                // The seconds label is lowered here in Draw rather than in Update. It therefore
-                // counts correctly only while Draw runs once per Update.
+                // The seconds label is lowered here in Draw rather than in Update, never while paused.
+                // It therefore counts correctly only while Draw runs once per Update.
                 if (aoe.CoolDownTimer != 0)
                 {
                     spriteBatch.Draw(unusable, bombIconPosition, Color.White);
                     spriteBatch.DrawString(debugbox, (aoeTimer + "s"), aoeTimerPosition, Color.Black);
-                    if (aoeSecondElapse == 0)
+                    if (aoeSecondElapse == 0 && game_paused == false)
                     {
                         aoeTimer--;
                     }
@@ -1824,7 +1824,7 @@ namespace Middle_School_Mayhem
                 {
                     spriteBatch.Draw(unusable, railIconPosition, Color.White);
                     spriteBatch.DrawString(debugbox, (railTimer + "s"), railTimerPosition, Color.Black);
-                    if (railSecondElapse == 0)
+                    if (railSecondElapse == 0 && game_paused == false)
                     {
                         railTimer--;
                     }
@@ -2299,13 +2299,10 @@ namespace Middle_School_Mayhem
                 }
                 else
                 {
-                    // At the checkpoint the boss restarts at 660,360 in its dodgeball phase
-                    // instead of at its level-file position.
+                    // At the checkpoint the boss restarts at 660,360 instead of at its
+                    // level-file position.
                     gymBossCopy[i].BossPosition = new Rectangle(660, 360, level.gymBossPosition[i].Width, level.gymBossPosition[i].Height);
                     gymBossCopy[i].DodgeBallPosition = new Rectangle(gymBossCopy[i].BossPosition.X, gymBossCopy[i].BossPosition.Y, 40, 40);
-                    gymBossCopy[i].bossAttackDballs = true;
-                    gymBossCopy[i].weighting = false;
-                    gymBossCopy[i].footballing = false;
                 }
                 gymBossCopy[i].FootballerPosition = new Rectangle(850, 380, 50, 100);
                 gymBossCopy[i].Weight1Position = new Rectangle(100, 0, 80, 60);
@@ -2317,6 +2314,10 @@ namespace Middle_School_Mayhem
                 gymBossCopy[i].bossOnRight = true;
                 gymBossCopy[i].BossGotHit = false;
                 gymBossCopy[i].BossDead = false;
+                // Every reset, full or at the checkpoint, starts the boss in its dodgeball phase.
+                gymBossCopy[i].bossAttackDballs = true;
+                gymBossCopy[i].weighting = false;
+                gymBossCopy[i].footballing = false;
             }
             if (!bossCheckPoint)
             {

@@ -205,9 +205,17 @@ namespace Middle_School_Mayhem.Tests
                 Assert.Contains(effects, effect => Math.Abs(effect.EffectPosition.X - 300) <= 50 && Math.Abs(effect.EffectPosition.Y - 395) <= 50);
                 Assert.All(effects, effect => Assert.Contains(effect.EffectImage, game.Get<Texture2D[]>("railEffects")));
 
-                // The icon counts the cooldown down a second at a time
+                // The icon counts the cooldown down a second at a time, and not while paused
                 yield return 65;
                 Assert.Equal(14, game.Get<int>("railTimer"));
+                yield return Press("p");
+                int fireDelay = rail.FireDelay;
+                yield return 90;
+                Assert.Equal(14, game.Get<int>("railTimer"));
+                Assert.Equal(fireDelay, rail.FireDelay);
+                yield return Press("p");
+                yield return 65;
+                Assert.Equal(13, game.Get<int>("railTimer"));
                 rail.FireDelay = 300;
                 yield return Press("mouse");
                 Assert.True(game.Get<bool>("buzzerPlayed"));
@@ -372,13 +380,15 @@ namespace Middle_School_Mayhem.Tests
         }
 
         [Fact]
-        public void WinReturnsToTheTitleAndTheNextGameIsNotWon()
+        public void WinReturnsToTheTitleAndTheNextGameIsNotWonAndOpensWithDodgeballs()
         {
             IEnumerable<int> Steps(Game1 game)
             {
                 StartLevel(game);
                 Gym_Boss boss = game.Get<List<Gym_Boss>>("gymBossCopy")[0];
                 boss.BossPosX = 600;
+                boss.bossAttackDballs = false;
+                boss.footballing = true;
                 boss.BossDelay = 0;
                 boss.BossHealth = 0;
                 yield return 2;
@@ -391,6 +401,8 @@ namespace Middle_School_Mayhem.Tests
                 yield return 5;
                 Assert.False(game.Get<bool>("levelWon"));
                 Assert.False(boss.BossDead);
+                Assert.True(boss.bossAttackDballs);
+                Assert.False(boss.footballing);
             }
             Assert.True(Play(Steps));
         }

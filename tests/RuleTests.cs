@@ -139,23 +139,36 @@ namespace Middle_School_Mayhem.Tests
 
         #region Enemy
         [Fact]
-        public void BatWandersDown100AndRight300()
+        public void BatWandersDown100AndRight300AtTheSpeedOfDifficulty3()
         {
             Enemy bat = new Enemy(new Rectangle(400, 100, 40, 40), 3);
+            bat.enemySpeed = 15;
             Rectangle farPlayer = new Rectangle(0, 380, 40, 80);
-            for (int i = 0; i < 19; i++)
+            // 15 does not divide 100: the 7th step down goes to 105 and turns back up.
+            for (int i = 0; i < 7; i++)
             {
                 bat.Bat(farPlayer, frame);
             }
-            Assert.Equal(new Point(495, 195), bat.EnemyPosition.Location);
-            bat.Bat(farPlayer, frame);
+            Assert.Equal(190, bat.EnemyPosition.Y);
             Assert.True(bat.moveUp);
-            for (int i = 20; i < 60; i++)
+            for (int i = 7; i < 13; i++)
+            {
+                bat.Bat(farPlayer, frame);
+            }
+            Assert.Equal(100, bat.EnemyPosition.Y);
+            Assert.True(bat.moveDown);
+            for (int i = 13; i < 20; i++)
             {
                 bat.Bat(farPlayer, frame);
             }
             Assert.Equal(700, bat.EnemyPositionX);
             Assert.True(bat.moveLeft);
+            for (int i = 20; i < 40; i++)
+            {
+                bat.Bat(farPlayer, frame);
+            }
+            Assert.Equal(415, bat.EnemyPositionX);
+            Assert.True(bat.moveRight);
             Assert.False(bat.enemyAttacking);
         }
 
@@ -209,22 +222,30 @@ namespace Middle_School_Mayhem.Tests
         }
 
         [Fact]
-        public void BasketballBouncesAndTurnsAfter400()
+        public void BasketballBouncesTurnsAfter400AndComesBackAtTheSpeedOfDifficulty3()
         {
             Enemy ball = new Enemy(new Rectangle(400, 380, 40, 40), 4);
+            ball.enemySpeed = 15;
             ball.moveRight = true;
             bool landed = false;
             bool bounced = false;
-            for (int i = 0; i < 80; i++)
+            for (int i = 0; i < 27; i++)
             {
                 ball.Basketball(floors, platforms);
                 landed = landed || ball.EnemyPosition.Bottom == 460;
                 bounced = bounced || (landed && ball.EnemyPosition.Bottom < 440);
             }
             Assert.True(bounced);
-            Assert.Equal(800, ball.EnemyPositionX);
+            // 15 does not divide 400: the ball turns one step past it, at 805.
+            Assert.Equal(805, ball.EnemyPositionX);
             ball.Basketball(floors, platforms);
-            Assert.Equal(795, ball.EnemyPositionX);
+            Assert.Equal(790, ball.EnemyPositionX);
+            for (int i = 28; i < 54; i++)
+            {
+                ball.Basketball(floors, platforms);
+            }
+            Assert.Equal(415, ball.EnemyPositionX);
+            Assert.True(ball.moveRight);
         }
 
         [Fact]
