@@ -459,7 +459,7 @@ namespace Middle_School_Mayhem
                 enemyDead = true;
             }
 
-            if(onScreen)
+            if((!enemyDead) && (onScreen))
             {
                 // The footballer moves left at twice enemySpeed, 10 pixels per update by default,
                 // and never turns around.

@@ -637,9 +637,9 @@ namespace Middle_School_Mayhem
                 player.Paused = game_paused;
                 reticlepos = GetMousePos();
                 // All movement, combat, AI and scrolling run only while the game is unpaused, the
-                // player is alive and the level is not yet won. Otherwise the world freezes, but
-                // the menus below still respond.
-                if (game_paused == false && player.IsPlayerAlive && levelWon == false)
+                // player is alive, the level is not yet won and the controls and enemy screens are
+                // gone. Otherwise the world freezes, but the menus below still respond.
+                if (game_paused == false && player.IsPlayerAlive && levelWon == false && controlScreenActive == false && enemyScreenActive == false)
                 {
                     player.UpdatePlayer(floorListCopy, platformListCopy);
                     // This clamps the player to the left screen edge after physics has moved them.
@@ -1249,6 +1249,7 @@ namespace Middle_School_Mayhem
                         if (effectList[i].IsVisible == false)
                         {
                             effectList.Remove(effectList[i]);
+                            i--;
                         }
                     }
                     #endregion
@@ -2095,13 +2096,13 @@ namespace Middle_School_Mayhem
             {
                 player.Jump();
             }
-            if ((newState.IsKeyDown(Keys.A) || newState.IsKeyDown(Keys.Left)) && (backWall.Intersects(player.PlayerPosition) == false) && !(newState.IsKeyDown(Keys.D) && newState.IsKeyDown(Keys.Right)))
+            if ((newState.IsKeyDown(Keys.A) || newState.IsKeyDown(Keys.Left)) && (backWall.Intersects(player.PlayerPosition) == false) && !(newState.IsKeyDown(Keys.D) || newState.IsKeyDown(Keys.Right)))
             {
                 player.MoveLeft();
                 playerIdle = false;
                 facingLeft = true;
             }
-            if (newState.IsKeyDown(Keys.D) || newState.IsKeyDown(Keys.Right) && !(newState.IsKeyDown(Keys.A) && newState.IsKeyDown(Keys.Left)))
+            if ((newState.IsKeyDown(Keys.D) || newState.IsKeyDown(Keys.Right)) && !(newState.IsKeyDown(Keys.A) || newState.IsKeyDown(Keys.Left)))
             {
                 if ((rightWall.Intersects(player.PlayerPosition) == false))
                 {

@@ -374,9 +374,9 @@ namespace Middle_School_Mayhem
                     directionVector.X = (float)Math.Pow(directionVector.X, 2.0);
                     directionVector.Y = (float)Math.Pow(directionVector.Y, 2.0);
                     // After normalizing, the squared components sum to about 1, so hypotenuse is
-                    // about 1 here.
+                    // about 1 here. The angle takes the square root of the squared component back.
                     hypotenuse = (float)Math.Sqrt((directionVector.X + directionVector.Y));
-                    gunRadian = (float)Math.Asin((directionVector.Y) / (hypotenuse));
+                    gunRadian = (float)Math.Asin(Math.Sqrt(directionVector.Y) / (hypotenuse));
                 }
 
                 else if (reticlepos.X > centerpoint.X && reticlepos.Y < centerpoint.Y)
@@ -384,7 +384,7 @@ namespace Middle_School_Mayhem
                     directionVector.X = (float)Math.Pow(directionVector.X, 2.0);
                     directionVector.Y = (float)Math.Pow(directionVector.Y, 2.0);
                     hypotenuse = (float)Math.Sqrt((directionVector.X + directionVector.Y));
-                    gunRadian = (float)Math.Asin(directionVector.Y * -1 / hypotenuse);
+                    gunRadian = (float)Math.Asin(Math.Sqrt(directionVector.Y) * -1 / hypotenuse);
                 }
 
                 else if (reticlepos.X < centerpoint.X && reticlepos.Y > centerpoint.Y)
@@ -392,7 +392,7 @@ namespace Middle_School_Mayhem
                     directionVector.X = (float)Math.Pow(directionVector.X, 2.0);
                     directionVector.Y = (float)Math.Pow(directionVector.Y, 2.0);
                     hypotenuse = (float)Math.Sqrt((directionVector.X + directionVector.Y));
-                    gunRadian = (float)Math.Acos(directionVector.X / (hypotenuse * -1));
+                    gunRadian = (float)Math.Acos(Math.Sqrt(directionVector.X) / (hypotenuse * -1));
                 }
 
                 else if (reticlepos.X < centerpoint.X && reticlepos.Y < centerpoint.Y)
@@ -400,7 +400,7 @@ namespace Middle_School_Mayhem
                     directionVector.X = (float)Math.Pow(directionVector.X, 2.0);
                     directionVector.Y = (float)Math.Pow(directionVector.Y, 2.0);
                     hypotenuse = (float)Math.Sqrt((directionVector.X + directionVector.Y));
-                    gunRadian = (float)Math.Asin((directionVector.Y) / hypotenuse);
+                    gunRadian = (float)Math.Asin(Math.Sqrt(directionVector.Y) / hypotenuse);
                     // Adding Pi moves the angle into the up-left quadrant.
                     gunRadian += MathHelper.Pi;
                 }

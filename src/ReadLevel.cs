@@ -109,8 +109,16 @@ namespace Middle_School_Mayhem
                     }
                 }
             }
-            catch(FileNotFoundException)
+            catch(FileNotFoundException e)
             {//if file cannot be found
+                Console.WriteLine(e.Message);
+            }
+            finally
+            {
+                if (lvlReader != null)
+                {
+                    lvlReader.Close();
+                }
             }
         }
 

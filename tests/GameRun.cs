@@ -18,7 +18,7 @@ namespace Middle_School_Mayhem.Tests
     /// Runs the real Game1 in its window under Xvfb and steps a test's script between its frames.
     /// The script yields how many frames to wait, and plays the window with xdotool's real input.
     /// </summary>
-    class GameRun : GameComponent
+    class GameRun : DrawableGameComponent
     {
         static bool inOwnProcess;
         //What the game printed
@@ -27,6 +27,8 @@ namespace Middle_School_Mayhem.Tests
         IEnumerator<int> script;
         int wait;
         bool started;
+        //Whether the game drew its last frame: a slow tick runs updates without drawing
+        bool drawn;
         bool finished;
         Exception failure;
 
@@ -117,13 +119,19 @@ namespace Middle_School_Mayhem.Tests
             {
                 //The game runs on while xdotool works, and until its window is active
             }
+            else if (!drawn)
+            {
+                //A frame counts once the one before it was drawn
+            }
             else if (wait > 1)
             {
                 wait--;
+                drawn = false;
             }
             else
             {
                 started = true;
+                drawn = false;
                 try
                 {
                     finished = !script.MoveNext();
@@ -139,6 +147,12 @@ namespace Middle_School_Mayhem.Tests
                     Game.Exit();
                 }
             }
+        }
+
+        //Called at the end of each Game1.Draw
+        public override void Draw(GameTime gameTime)
+        {
+            drawn = true;
         }
 
         /// <summary>

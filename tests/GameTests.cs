@@ -70,6 +70,11 @@ namespace Middle_School_Mayhem.Tests
                 yield return Press("mouse");
                 Assert.False(game.Get<bool>("menu"));
                 Assert.True(game.Get<bool>("controlScreenActive"));
+                //The level waits behind the controls screen
+                Xdo("keydown d");
+                yield return 30;
+                Xdo("keyup d");
+                Assert.Equal(100, game.Get<Player1>("player").PlayerPositionX);
                 yield return Press("Return");
                 Assert.False(game.Get<bool>("controlScreenActive"));
                 Assert.True(game.Get<bool>("enemyScreenActive"));
@@ -124,6 +129,21 @@ namespace Middle_School_Mayhem.Tests
                 Assert.Equal(Game1.GUN_STATE.AoE, game.gunState);
                 yield return Press("1");
                 Assert.Equal(Game1.GUN_STATE.Blaster, game.gunState);
+                //The gun pivots at 120,413 and points at the reticle, 45 degrees off level in each
+                //quadrant; the mouse reaches the game a frame or two after xdotool
+                Player1 player = game.Get<Player1>("player");
+                Move(170, 463);
+                yield return 5;
+                Assert.Equal(MathHelper.PiOver4, player.Get<float>("gunRadian"), 3);
+                Move(170, 363);
+                yield return 5;
+                Assert.Equal(-MathHelper.PiOver4, player.Get<float>("gunRadian"), 3);
+                Move(70, 463);
+                yield return 5;
+                Assert.Equal(3 * MathHelper.PiOver4, player.Get<float>("gunRadian"), 3);
+                Move(70, 363);
+                yield return 5;
+                Assert.Equal(5 * MathHelper.PiOver4, player.Get<float>("gunRadian"), 3);
             }
             Assert.True(Play(Steps));
         }
