@@ -416,6 +416,8 @@ namespace Middle_School_Mayhem.Tests
                 yield return Press("Return");
                 Assert.True(game.Get<bool>("menu"));
                 Assert.False(game.Get<bool>("levelWon"));
+                //The boss is back at its place in the level, not at the checkpoint
+                Assert.Equal(2260, boss.BossPosX);
 
                 StartLevel(game);
                 yield return 5;
