@@ -330,13 +330,11 @@ namespace Middle_School_Mayhem
 
 
         //http://www.ziggyware.com/readarticle.php?article_id=70 for rotation info
-        public void DrawGun(int Ygun, Vector2 reticlepos, SpriteBatch spriteBatch)
+        public void DrawGun(int ygun, Vector2 reticlepos, SpriteBatch spriteBatch)
         {
             int height = 12; //height
             int width = 50; //width
             int xgun = 700; //xgun
-
-            int ygun = Ygun; //ygun - moved to be dynamic
 
             //Draw origin of the gun
             Vector2 origin = new Vector2(0, 0);
@@ -411,7 +409,7 @@ namespace Middle_School_Mayhem
             {
                 // When facing left the sprite is flipped vertically. The origin moves to the gun's
                 // full height, 12 pixels, so the flipped gun still pivots on the same edge.
-                origin = new Vector2(0, 12); //height
+                origin = new Vector2(0, height);
                 spriteBatch.Draw(playerSprite, centerpoint, new Rectangle(xgun, ygun, width, height), Color.White, gunRadian, origin, 1f, SpriteEffects.FlipVertically, 0f);
             }
 

@@ -118,8 +118,7 @@ namespace Middle_School_Mayhem
                 startingPos.X += (int)(railMovement.X * 40);
                 startingPos.Y += (int)(railMovement.Y * 40);
 
-                Laser l = new Laser(startingPos.X, startingPos.Y);
-                railLaser.Add(l);
+                railLaser.Add(new Laser(startingPos.X, startingPos.Y));
                 //Adds individual lasers forming rail
                 for (int j = 1; j < 800; j++)
                 {
@@ -130,8 +129,7 @@ namespace Middle_School_Mayhem
                     float x = (railMovement.X * (j * 3)) + startingPos.X;
                     float y = (railMovement.Y * (j * 3)) + startingPos.Y;
 
-                    Laser ll = new Laser(x, y);
-                    railLaser.Add(ll);
+                    railLaser.Add(new Laser(x, y));
 
                 }
             }
