@@ -53,54 +53,54 @@ namespace Middle_School_Mayhem
 
                     int locX = 0;
                     string readLine = lvlReader.ReadLine();
-                    string[] temp = readLine.Split(',');
+                    string[] cells = readLine.Split(',');
 
-                    for(int j = 0; j < temp.Length; j++)
+                    for(int j = 0; j < cells.Length; j++)
                     {
                         // Column 3 starts at x 300.
                         locX = j * 100;
                         // Cells are matched exactly. A cell with surrounding spaces or an unknown
                         // code matches no branch and is skipped.
-                        if (temp[j] == "O")
+                        if (cells[j] == "O")
                         {
                             //do nothing
                         }
-                        else if(temp[j] == "B")
+                        else if(cells[j] == "B")
                         {
                             batPositions.Add(new Rectangle(locX, locY, 40, 40));
                         }
-                        else if(temp[j] == "T")
+                        else if(cells[j] == "T")
                         {
                             tankPositions.Add(new Rectangle(locX, locY+35, 100, 80));
                         }
-                        else if(temp[j] == "K")
+                        else if(cells[j] == "K")
                         {
                             basketballPositions.Add(new Rectangle(locX, locY + 35, 40, 40));
                         }
-                        else if(temp[j] == "F")
+                        else if(cells[j] == "F")
                         {
                             footballerPositions.Add(new Rectangle(locX, locY + 35, 59, 80));
                         }
-                        else if(temp[j] == "H")
+                        else if(cells[j] == "H")
                         {
                             hazardPositions.Add(new Rectangle(locX, locY + 15, 100, 80));
                         }
-                        else if(temp[j] == "P")
+                        else if(cells[j] == "P")
                         {
                             platformList.Add(new Platform(locX, locY));
                         }
-                        else if(temp[j] == "E")
+                        else if(cells[j] == "E")
                         {
                             // Only the column is used here; Floor fixes its own y.
                             floorList.Add(new Floor(locX));
                         }
-                        else if(temp[j] == "G")
+                        else if(cells[j] == "G")
                         {
                             // The boss box sits 60 pixels right and 15 pixels down within its
                             // cell.
                             gymBossPosition.Add(new Rectangle(locX+60, locY+15, 40, 100));
                         }
-                        else if(temp[j] == "*")
+                        else if(cells[j] == "*")
                         {
                             // This is the right-most pixel of the '*' cell, so column 12 gives
                             // 1299. A later '*' overwrites an earlier one.
