@@ -792,18 +792,18 @@ namespace Middle_School_Mayhem
                             }
                         }
 
-                        foreach (Gym_Boss bosses in gymBossCopy)
+                        foreach (Gym_Boss boss in gymBossCopy)
                         {
                             // HitByRail limits rail damage on the boss to one hit until that flag
                             // is cleared. The boss takes damage only while on the ground and in
                             // the footballer phase.
-                            if (bosses.BossPosition.Intersects(rail.RailsLasers[i].LaserPosition) && !bosses.HitByRail)
+                            if (boss.BossPosition.Intersects(rail.RailsLasers[i].LaserPosition) && !boss.HitByRail)
                             {
-                                if (bosses.BossOnGround && bosses.Footballing)
+                                if (boss.BossOnGround && boss.Footballing)
                                 {
-                                    bosses.AdjustBossHealth(-10);
-                                    bosses.BossGotHit = true;
-                                    bosses.HitByRail = true;
+                                    boss.AdjustBossHealth(-10);
+                                    boss.BossGotHit = true;
+                                    boss.HitByRail = true;
                                     Vector2 impactPos;
                                     Random rando = new Random();
                                     int randoX = rando.Next(0, 50);
@@ -812,19 +812,19 @@ namespace Middle_School_Mayhem
                                     int randoPlusMinus1 = rando.Next(0, 2);
                                     if (randoPlusMinus == 1)
                                     {
-                                        impactPos.Y = bosses.BossPosition.Y - randoY;
+                                        impactPos.Y = boss.BossPosition.Y - randoY;
                                     }
                                     else
                                     {
-                                        impactPos.Y = bosses.BossPosition.Y + randoY;
+                                        impactPos.Y = boss.BossPosition.Y + randoY;
                                     }
                                     if (randoPlusMinus1 == 1)
                                     {
-                                        impactPos.X = bosses.BossPosition.X + randoX;
+                                        impactPos.X = boss.BossPosition.X + randoX;
                                     }
                                     else
                                     {
-                                        impactPos.X = bosses.BossPosition.X - randoX;
+                                        impactPos.X = boss.BossPosition.X - randoX;
                                     }
                                     int randoImages = rando.Next(0, 3);
                                     CollisionEffect newEffect = new CollisionEffect(railEffects[randoImages], impactPos);
@@ -1069,17 +1069,17 @@ namespace Middle_School_Mayhem
                         }
                         #endregion
                         #region damage boss
-                        foreach (Gym_Boss bosses in gymBossCopy)
+                        foreach (Gym_Boss boss in gymBossCopy)
                         {
-                            if (bosses.BossPosition.Intersects(bulletlist[i].GetBulletPos()) && !bosses.BossDead)
+                            if (boss.BossPosition.Intersects(bulletlist[i].GetBulletPos()) && !boss.BossDead)
                             {
                                 // The boss takes blaster damage only while on the ground and
                                 // footballing. In any other phase the bullet is absorbed with a
                                 // deflect effect.
-                                if (bosses.BossOnGround && bosses.Footballing)
+                                if (boss.BossOnGround && boss.Footballing)
                                 {
-                                    bosses.AdjustBossHealth(-1);
-                                    bosses.BossGotHit = true;
+                                    boss.AdjustBossHealth(-1);
+                                    boss.BossGotHit = true;
                                     Vector2 impactPos;
                                     Random rando = new Random();
                                     int randoX = rando.Next(0, 50);
@@ -1088,19 +1088,19 @@ namespace Middle_School_Mayhem
                                     int randoPlusMinus1 = rando.Next(0, 2);
                                     if (randoPlusMinus == 1)
                                     {
-                                        impactPos.Y = bosses.BossPosition.Y - randoY;
+                                        impactPos.Y = boss.BossPosition.Y - randoY;
                                     }
                                     else
                                     {
-                                        impactPos.Y = bosses.BossPosition.Y + randoY;
+                                        impactPos.Y = boss.BossPosition.Y + randoY;
                                     }
                                     if (randoPlusMinus1 == 1)
                                     {
-                                        impactPos.X = bosses.BossPosition.X + randoX;
+                                        impactPos.X = boss.BossPosition.X + randoX;
                                     }
                                     else
                                     {
-                                        impactPos.X = bosses.BossPosition.X - randoX;
+                                        impactPos.X = boss.BossPosition.X - randoX;
                                     }
                                     int randoImages = rando.Next(0, 3);
                                     CollisionEffect newEffect = new CollisionEffect(blasterEffects[randoImages], impactPos);
@@ -1116,19 +1116,19 @@ namespace Middle_School_Mayhem
                                     int randoPlusMinus1 = rando.Next(0, 2);
                                     if (randoPlusMinus == 1)
                                     {
-                                        impactPos.Y = bosses.BossPosition.Y - randoY;
+                                        impactPos.Y = boss.BossPosition.Y - randoY;
                                     }
                                     else
                                     {
-                                        impactPos.Y = bosses.BossPosition.Y + randoY;
+                                        impactPos.Y = boss.BossPosition.Y + randoY;
                                     }
                                     if (randoPlusMinus1 == 1)
                                     {
-                                        impactPos.X = bosses.BossPosition.X + randoX;
+                                        impactPos.X = boss.BossPosition.X + randoX;
                                     }
                                     else
                                     {
-                                        impactPos.X = bosses.BossPosition.X - randoX;
+                                        impactPos.X = boss.BossPosition.X - randoX;
                                     }
                                     int randoImages = rando.Next(0, 3);
                                     CollisionEffect newEffect = new CollisionEffect(nullEffects[randoImages], impactPos);
@@ -1138,7 +1138,7 @@ namespace Middle_School_Mayhem
                             }
                             // The boss's footballer blocks bullets even though it never loses
                             // health.
-                            if (bosses.FootballerPosition.Intersects(bulletlist[i].GetBulletPos()))
+                            if (boss.FootballerPosition.Intersects(bulletlist[i].GetBulletPos()))
                             {
                                 bulletlist[i].bulletVisible = false;
                                 Vector2 impactPos;
@@ -1149,19 +1149,19 @@ namespace Middle_School_Mayhem
                                 int randoPlusMinus1 = rando.Next(0, 2);
                                 if (randoPlusMinus == 1)
                                 {
-                                    impactPos.Y = bosses.FootballerPosition.Y - randoY;
+                                    impactPos.Y = boss.FootballerPosition.Y - randoY;
                                 }
                                 else
                                 {
-                                    impactPos.Y = bosses.FootballerPosition.Y + randoY;
+                                    impactPos.Y = boss.FootballerPosition.Y + randoY;
                                 }
                                 if (randoPlusMinus1 == 1)
                                 {
-                                    impactPos.X = bosses.FootballerPosition.X + randoX;
+                                    impactPos.X = boss.FootballerPosition.X + randoX;
                                 }
                                 else
                                 {
-                                    impactPos.X = bosses.FootballerPosition.X - randoX;
+                                    impactPos.X = boss.FootballerPosition.X - randoX;
                                 }
                                 int randoImages = rando.Next(0, 3);
                                 CollisionEffect newEffect = new CollisionEffect(nullEffects[randoImages], impactPos);
@@ -1225,17 +1225,17 @@ namespace Middle_School_Mayhem
                             }
                         }
 
-                        foreach (Gym_Boss bosses in gymBossCopy)
+                        foreach (Gym_Boss boss in gymBossCopy)
                         {
                             // HitByAoE limits each boss to one 20-point bomb hit until the flag is
                             // cleared. That hit also requires the ground and footballer phase.
-                            if (bosses.BossPosition.Intersects(aoe.AoEBlastRadius) && !bosses.HitByAoE)
+                            if (boss.BossPosition.Intersects(aoe.AoEBlastRadius) && !boss.HitByAoE)
                             {
-                                if (bosses.BossOnGround && bosses.Footballing)
+                                if (boss.BossOnGround && boss.Footballing)
                                 {
-                                    bosses.AdjustBossHealth(-20);
-                                    bosses.BossGotHit = true;
-                                    bosses.HitByAoE = true;
+                                    boss.AdjustBossHealth(-20);
+                                    boss.BossGotHit = true;
+                                    boss.HitByAoE = true;
                                 }
                             }
                         }
@@ -1263,88 +1263,88 @@ namespace Middle_School_Mayhem
                     // Contact damage is requested every overlapping frame. The actual heart loss
                     // is rate-limited by DecrementPlayerHealth and invulnerableTime, which run
                     // from Draw through the decrement flag.
-                    foreach (Enemy enemies in basketballEnemiesCopy)
+                    foreach (Enemy enemy in basketballEnemiesCopy)
                     {
-                        if (player.PlayerPosition.Intersects(enemies.EnemyPosition) &&
-                            !enemies.EnemyDead)
+                        if (player.PlayerPosition.Intersects(enemy.EnemyPosition) &&
+                            !enemy.EnemyDead)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
                             increment = false;
                         }
                     }
-                    foreach (Enemy enemies in batEnemiesCopy)
+                    foreach (Enemy enemy in batEnemiesCopy)
                     {
-                        if (player.PlayerPosition.Intersects(enemies.EnemyPosition) &&
-                            !enemies.EnemyDead)
+                        if (player.PlayerPosition.Intersects(enemy.EnemyPosition) &&
+                            !enemy.EnemyDead)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
                             increment = false;
                         }
                     }
-                    foreach (Enemy enemies in footballerEnemiesCopy)
+                    foreach (Enemy enemy in footballerEnemiesCopy)
                     {
-                        if (player.PlayerPosition.Intersects(enemies.EnemyPosition) &&
-                            !enemies.EnemyDead)
+                        if (player.PlayerPosition.Intersects(enemy.EnemyPosition) &&
+                            !enemy.EnemyDead)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
                             increment = false;
                         }
                     }
-                    foreach (Enemy enemies in tankEnemiesCopy)
+                    foreach (Enemy enemy in tankEnemiesCopy)
                     {
-                        if (player.PlayerPosition.Intersects(enemies.EnemyPosition) &&
-                            !enemies.EnemyDead)
+                        if (player.PlayerPosition.Intersects(enemy.EnemyPosition) &&
+                            !enemy.EnemyDead)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
                             increment = false;
                         }
-                        if (player.PlayerPosition.Intersects(enemies.EnemyBulletPosition) &&
-                            !enemies.EnemyDead)
+                        if (player.PlayerPosition.Intersects(enemy.EnemyBulletPosition) &&
+                            !enemy.EnemyDead)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
                             increment = false;
                         }
                     }
-                    foreach (Enemy enemies in hazardEnemiesCopy)
+                    foreach (Enemy enemy in hazardEnemiesCopy)
                     {
-                        if (player.PlayerPosition.Intersects(enemies.EnemyPosition) &&
-                            !enemies.EnemyDead)
+                        if (player.PlayerPosition.Intersects(enemy.EnemyPosition) &&
+                            !enemy.EnemyDead)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
                             increment = false;
                         }
-                        if (player.PlayerPosition.Intersects(enemies.EnemyBulletPosition) &&
-                            !enemies.EnemyDead)
+                        if (player.PlayerPosition.Intersects(enemy.EnemyBulletPosition) &&
+                            !enemy.EnemyDead)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
                             increment = false;
                         }
                     }
-                    foreach (Gym_Boss bosses in gymBossCopy)
+                    foreach (Gym_Boss boss in gymBossCopy)
                     {
-                        if (player.PlayerPosition.Intersects(bosses.BossPosition) &&
-                            !bosses.BossDead)
+                        if (player.PlayerPosition.Intersects(boss.BossPosition) &&
+                            !boss.BossDead)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
                             increment = false;
                         }
-                        if (player.PlayerPosition.Intersects(bosses.DodgeBallPosition) &&
-                            bosses.bossOnGround == true && bosses.bossAttackDballs == true)
+                        if (player.PlayerPosition.Intersects(boss.DodgeBallPosition) &&
+                            boss.bossOnGround == true && boss.bossAttackDballs == true)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
                             increment = false;
                         }
-                        if (player.PlayerPosition.Intersects(bosses.Weight1Position) &&
-                            bosses.Weighting == true && bosses.bossOnGround == true)
+                        if (player.PlayerPosition.Intersects(boss.Weight1Position) &&
+                            boss.Weighting == true && boss.bossOnGround == true)
                         {
                             // Falling weights request 2 damage instead of 1, but only while the
                             // weight attack is active and the boss is on the ground.
@@ -1352,22 +1352,22 @@ namespace Middle_School_Mayhem
                             decrement = true;
                             increment = false;
                         }
-                        if (player.PlayerPosition.Intersects(bosses.Weight2Position) &&
-                            bosses.Weighting == true && bosses.bossOnGround == true)
+                        if (player.PlayerPosition.Intersects(boss.Weight2Position) &&
+                            boss.Weighting == true && boss.bossOnGround == true)
                         {
                             player.PlayerIsHit(2);
                             decrement = true;
                             increment = false;
                         }
-                        if (player.PlayerPosition.Intersects(bosses.Weight3Position) &&
-                            bosses.Weighting == true && bosses.bossOnGround == true)
+                        if (player.PlayerPosition.Intersects(boss.Weight3Position) &&
+                            boss.Weighting == true && boss.bossOnGround == true)
                         {
                             player.PlayerIsHit(2);
                             decrement = true;
                             increment = false;
                         }
-                        if (player.PlayerPosition.Intersects(bosses.FootballerPosition) &&
-                            bosses.bossOnGround == true && bosses.Footballing == true)
+                        if (player.PlayerPosition.Intersects(boss.FootballerPosition) &&
+                            boss.bossOnGround == true && boss.Footballing == true)
                         {
                             player.PlayerIsHit(1);
                             decrement = true;
